@@ -152,6 +152,10 @@ public class CartController : MonoBehaviour {
 	}
 
 	public void Reset () {
+		// A trip cut short leaves its waits, progress and turn behind.
+		StopAllCoroutines ();
+		progress = 0f;
+		yAngleOffset = 0f;
 		cartState = ForkLifterState.Resting;
 		Initialize ();
 	}

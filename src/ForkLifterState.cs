@@ -1,0 +1,8 @@
+namespace Velvomex.Ohsheep.Game;
+
+public enum ForkLifterState {
+	Resting,
+	TowardsShipping,
+	Waiting,
+	BackToHouse
+}
