@@ -31,10 +31,6 @@ public static class Program {
 			else if (word is ["StartCart" or "FastForwardCart" or "Reset"])
 				// By name, as a UI button's OnClick calls it.
 				typeof (CartController).GetMethod (word[0]).Invoke (cartController, null);
-			else {
-				Console.WriteLine ("no such command");
-				continue;
-			}
 			Console.WriteLine ($"{cart.position} yaw {cart.rotation.eulerAngles.y:F0} diamonds {cartController.diamonds.activeSelf} tutorial {game.IsTutorialMode} wing {wings.leftWing.localEulerAngles.z:F1} body {cart.localPosition.y:F2}");
 		}
 	}

@@ -4,7 +4,6 @@ namespace Velvomex.Ohsheep.Utils;
 
 public class BezierSpline : MonoBehaviour {
 
-	// The four control points of one cubic Bezier curve.
 	public Vector3[] points;
 
 	public Vector3 GetPoint (float t) {

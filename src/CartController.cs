@@ -156,6 +156,7 @@ public class CartController : MonoBehaviour {
 		StopAllCoroutines ();
 		progress = 0f;
 		yAngleOffset = 0f;
+		cart.rotation = Quaternion.Euler(initialAngles);
 		cartState = ForkLifterState.Resting;
 		Initialize ();
 	}

@@ -32,4 +32,10 @@ public class CartWingsAnimation : MonoBehaviour {
 		// bob in step.
 		cart.DOLocalMove(newPosition, 0.7f).SetLoops(-1, LoopType.Yoyo).SetEase(Ease.InOutSine);
 	}
+
+	private void OnDisable() {
+		leftWing.DOKill();
+		rightWing.DOKill();
+		cart.DOKill();
+	}
 }

@@ -1,4 +1,4 @@
-// A small working replacement for DOTween: its tweens are scripts of the Engine stand-in.
+// A small working replacement for DOTween, run by the Engine stand-in.
 using System;
 using UnityEngine;
 
@@ -13,6 +13,7 @@ public class Tween (Func<Vector3> get, Action<Vector3> set, Vector3 to, float du
 	float elapsed;
 	int loops = 1;
 	bool inOutSine;
+	public Transform target;
 
 	public Tween SetLoops (int loops, LoopType loopType) { this.loops = loops; return this; }
 
@@ -37,7 +38,9 @@ public class Tween (Func<Vector3> get, Action<Vector3> set, Vector3 to, float du
 }
 
 public static class Shortcuts {
-	public static Tween DOLocalRotate (this Transform target, Vector3 to, float duration) => new (() => target.localEulerAngles, value => target.localEulerAngles = value, to, duration);
+	public static Tween DOLocalRotate (this Transform target, Vector3 to, float duration) => new (() => target.localEulerAngles, value => target.localEulerAngles = value, to, duration) { target = target };
 
-	public static Tween DOLocalMove (this Transform target, Vector3 to, float duration) => new (() => target.localPosition, value => target.localPosition = value, to, duration);
+	public static Tween DOLocalMove (this Transform target, Vector3 to, float duration) => new (() => target.localPosition, value => target.localPosition = value, to, duration) { target = target };
+
+	public static void DOKill (this Transform target) => Engine.scene.RemoveAll (script => (script as Tween)?.target == target);
 }

@@ -71,7 +71,7 @@ public class MonoBehaviour {
 	}
 }
 
-// Not Unity's: the player, holding one scene and running its frames.
+// Not Unity's: the player.
 public static class Engine {
 	internal static List<MonoBehaviour> scene = new ();
 

@@ -43,6 +43,7 @@ public class CartTests {
 		cart.StartCart ();
 		Engine.Run (1f);
 		cart.Reset ();
+		Assert.Equal (0f, cart.cart.rotation.eulerAngles.y);
 		Engine.Run (1f);
 		Assert.Equal (Vector3.zero, cart.cart.position);
 		cart.StartCart ();
