@@ -59,7 +59,7 @@ public class CartController : MonoBehaviour {
 			speed *= 1.3f; 
 			cartState = ForkLifterState.TowardsShipping;
 		} else {
-			CardReachedBackToMine();
+			CartReachedBackToMine();
 		}
 	}
 
@@ -100,7 +100,7 @@ public class CartController : MonoBehaviour {
 				progress = -progress;
 				yAngleOffset = 0;
 				cartState = ForkLifterState.Resting;
-				CardReachedBackToMine ();
+				CartReachedBackToMine ();
 			}	
 		}
 
@@ -131,7 +131,7 @@ public class CartController : MonoBehaviour {
 		cartState = ForkLifterState.BackToHouse;
 	}
 
-	private void CardReachedBackToMine () {
+	private void CartReachedBackToMine () {
 		speed = speedFactor;
 
 		cart.rotation = Quaternion.Euler(initialAngles + Vector3.up * 180f);
